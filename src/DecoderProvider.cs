@@ -1,0 +1,8 @@
+namespace Bingo.Recognizer.Qr
+{
+    public enum DecoderProvider
+    {
+        Zbar,
+        Zxing
+    }
+}
