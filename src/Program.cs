@@ -18,7 +18,7 @@ namespace Bingo.Cli.Recognizer
             {
                 // The image is opened before the decoder name is checked, so a bad file path is
                 // reported even when the decoder name is also wrong.
-                var file = new Bitmap(args[1]);
+                var image = new Bitmap(args[1]);
                 var recognizer = new QrCodeBallRecognizer();
 
                 switch (args[0])
@@ -35,7 +35,7 @@ namespace Bingo.Cli.Recognizer
                         throw new InvalidOperationException("Decoder should be 'zxing' or 'zbar'");
                 }
 
-                var code = recognizer.GetCode(file);
+                var code = recognizer.GetCode(image);
                 // A null result and an empty result both count as no code.
                 Console.WriteLine(string.IsNullOrEmpty(code) ? "NOT FOUND" : code);
             }
